@@ -1,0 +1,34 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class AdventureLevel : MonoBehaviour
+{
+    public int LevelID;
+
+    public bool ChickPoint;
+
+    public GameObject player;
+
+    public AdventureLevel()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        player = GameObject.Find("Player");
+    }
+
+    public virtual void OnTriggerEnter(Collider Hit)
+    {
+        if (RuntimeServices.EqualityOperator(((Component)Hit).gameObject.tag, "Player"))
+        {
+            player.SendMessage("CameraControl", LevelID);
+            if (ChickPoint)
+            {
+                player.SendMessage("Chick", ((Component)this).gameObject);
+            }
+        }
+    }
+}

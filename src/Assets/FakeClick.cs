@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FakeButtonClick : MonoBehaviour
+{
+    public int FunctionNo;
+
+    public Transform Target;
+
+    private float ClickTime;
+
+    public FakeButtonClick()
+    {
+        ClickTime = 1;
+    }
+
+    public virtual void Update()
+    {
+        if (!(ClickTime <= 0))
+        {
+            ((Component)Target).SendMessage("Clicked", FunctionNo);
+            ((Behaviour)this).enabled = false;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GameType : MonoBehaviour
+{
+    public int Type;
+
+    public GameType()
+    {
+    }
+
+    public virtual void Start()
+    {
+        if (Type != MainManager.GameType)
+        {
+            ((Component)this).gameObject.SetActive(false);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class JumpButton : MonoBehaviour
+{
+    public GameObject player;
+
+    public Color FullColor;
+
+    public Color ZerolColor;
+
+    public JumpButton()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        player = GameObject.Find("Player");
+    }
+
+    public virtual void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            Touch touch = Input.touches[0];
+            if (touch.phase == TouchPhase.Stationary)
+            {
+                if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touch.position))
+                {
+                    if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
+                    {
+                        player.SendMessage("Jump");
+                    }
+                }
+            }
+        }
+        if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
+        {
+            ((Component)this).guiTexture.color = FullColor;
+        }
+        else
+        {
+            ((Component)this).guiTexture.color = ZerolColor;
+        }
+    }
+
+    public virtual void OnMouseDown()
+    {
+        if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
+        {
+            player.SendMessage("Jump");
+        }
+    }
+}

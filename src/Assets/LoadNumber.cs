@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LoadNumber : MonoBehaviour
+{
+    public string SaveName;
+
+    public bool UpdateNumber;
+
+    public GUIText Text;
+
+    private int No;
+
+    public LoadNumber()
+    {
+    }
+
+    public virtual void Update()
+    {
+        No = PlayerPrefs.GetInt(SaveName);
+        ((Component)Text).guiText.text = No.ToString();
+    }
+
+    public virtual void Awake()
+    {
+        No = PlayerPrefs.GetInt(SaveName);
+        if (!UpdateNumber)
+        {
+            ((Behaviour)this).enabled = false;
+        }
+        ((Component)Text).guiText.text = No.ToString();
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RunFunction : MonoBehaviour
+{
+    public int FunctionNo;
+
+    public Transform Target;
+
+    public string FunctionName;
+
+    public RunFunction()
+    {
+    }
+
+    public virtual void Clicked(int FuncNo)
+    {
+        if (FuncNo == FunctionNo)
+        {
+            ((Component)Target).SendMessage(FunctionName);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Button : MonoBehaviour
+{
+    public int FunctionNo;
+
+    public Transform Target;
+
+    public Button()
+    {
+    }
+
+    public virtual void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            Touch touch = Input.touches[0];
+            if (touch.phase == TouchPhase.Began)
+            {
+                if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touch.position))
+                {
+                    ((Component)Target).SendMessage("Clicked", FunctionNo);
+                }
+            }
+        }
+    }
+
+    public virtual void OnMouseDown()
+    {
+        ((Component)Target).SendMessage("Clicked", FunctionNo);
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class UseItem : MonoBehaviour
+{
+    public int FunctionNo;
+    public int ItemID;
+    public string SaveName;
+    public UseItem() { }
+    public virtual void Clicked(int FuncNo)
+    {
+        if (FuncNo == FunctionNo && ((BuyItem)GetComponent(typeof(BuyItem))).OK)
+        {
+            PlayerPrefs.SetInt("SelectedSkin", ItemID);
+            ((BuyItem)GetComponent(typeof(BuyItem))).Text.guiText.text = "Used";
+        }
+    }
+
+    public virtual void Update()
+    {
+        if (PlayerPrefs.GetInt("SelectedSkin") == ItemID)
+            ((BuyItem)GetComponent(typeof(BuyItem))).Text.guiText.text = "Used";
+    }
+
+    public virtual void Main() { }
+}
