@@ -38,7 +38,7 @@ public class Player : MonoBehaviour
         Me = transform;
         Timer = OriginalTimer;
         TotalPoints = 0;
-        MainAngle.x = -Input.acceleration.x;
+        MainAngle.x = Input.acceleration.x;
         MainAngle.y = Input.acceleration.y;
     }
 

@@ -16,6 +16,7 @@ public class ChangeSettings : MonoBehaviour
 
     public ChangeSettings()
     {
+        CanChange = true;
     }
 
     public virtual void Awake()
