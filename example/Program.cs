@@ -3,24 +3,13 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using static Scenes;
 
 public static class Program
 {
     static void Say(string line) { Console.WriteLine(line); }
 
     static int Saved(string key) { return PlayerPrefs.GetInt(key); }
-
-    static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
-
-    static string Text(string name) { return Find<GUIText>(name).text; }
-
-    static bool Shown(string name) { return GameObject.Find(name); }
-
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-            Host.Frame();
-    }
 
     public static int Main(string[] args)
     {
@@ -37,7 +26,7 @@ public static class Program
         }
 
         Say("== Menu (scene 0), free build, first launch");
-        Scenes.Menu(mode, table, questions);
+        Menu(mode, table, questions);
         Host.Frame();
         Say($"saved: Points {Saved("Points")}, Level {Saved("Level")}, SelectedSkin {Saved("SelectedSkin")}, ColoredBall1 {Saved("ColoredBall1")}");
         Say($"LoadNumber shows Points: {Text("Points")}");
@@ -45,17 +34,17 @@ public static class Program
         Say($"FakeButtonClick -> PlayAnimation, Intro playing: {Find<Animation>("Title").IsPlaying("Intro")}");
         foreach (string button in new[] { "Type", "Table", "Questions", "Nothing" })
         {
-            Scenes.Touch(button);
+            Touch(button);
             Say($"tap {button}: GameType {MainManager.GameType}, table {LevelManager.SelectedNumber}, questions {MainManager.Levels}, time {Player.OriginalTimer}");
         }
-        Scenes.Touch("Start");
+        Touch("Start");
         int waited = 1;
         for (; Application.loadedLevel == 0 && waited < 100; waited++)
             Host.Frame();
         Say($"tap Start: DelayedLevelLoader loads scene {Application.loadedLevel} after {waited} frames");
 
         Say(mode == 3 ? "== Adventure (scene 1)" : "== Track (scene 1)");
-        Player player = mode == 3 ? Scenes.Adventure() : Scenes.Track();
+        Player player = mode == 3 ? Adventure() : Track();
         Input.acceleration = new Vector3(0.3f, 0.2f, 0);
         Frames(2);
         Say($"skins shown: {string.Join(" ", Host.All<BallSkin>().Select(s => s.SkinID))}");
@@ -63,7 +52,7 @@ public static class Program
         Say($"timer shown (GameType 2): {Shown("Timer")}");
         if (mode == 3)
         {
-            Scenes.Contact(player, GameObject.Find("Checkpoint").transform);
+            Contact(player, GameObject.Find("Checkpoint").transform);
             Say("AdventureLevel: checkpoint reached");
         }
         else
@@ -85,33 +74,33 @@ public static class Program
                 Say($"{second} s: time left {bar.Value:F0}");
             }
         else
-            Scenes.Contact(player, Host.All<FinishManager>()[0]);
+            Contact(player, Host.All<FinishManager>()[0]);
         Say($"finish screen: {Text("PointsGet")}, {Text("PointsLost")}");
         Say($"saved: Points {Saved("Points")}, Level {Saved("Level")}");
-        Scenes.Touch("Menu");
+        Touch("Menu");
 
         Say($"== Menu (scene {Application.loadedLevel})");
-        Scenes.Menu(mode, table, questions);
+        Menu(mode, table, questions);
         Host.Frame();
         Say($"LoadNumber shows Points: {Text("Points")}");
         Say($"LevelLock: level 1 open {Shown("Play1")}, level 2 open {Shown("Play2")}");
-        Scenes.Touch("ShopButton");
+        Touch("ShopButton");
         Host.Frame();
         Say($"SetActive opens the shop: Gold costs {Text("GoldPrice")}, Blue costs {Text("BluePrice")}");
         foreach (string button in new[] { "BuyGold", "BuyBlue", "UseBlue" })
         {
-            Scenes.Touch(button);
+            Touch(button);
             Say($"tap {button}: Gold {Text("GoldPrice")}, Blue {Text("BluePrice")}, item {Text("ItemName")}, Points {Saved("Points")}, SelectedSkin {Saved("SelectedSkin")}");
         }
         Say($"settings: BloomAndLensFlares {Saved("BloomAndLensFlares")} ({Find<GUITexture>("Bloom").texture.name})");
-        Scenes.Touch("BloomButton");
+        Touch("BloomButton");
         Say($"tap BloomButton: BloomAndLensFlares {Saved("BloomAndLensFlares")} ({Find<GUITexture>("Bloom").texture.name})");
-        Scenes.Touch("Lower");
+        Touch("Lower");
         Say($"tap Lower: texture limit {QualitySettings.masterTextureLimit}, saved {Saved("TextureQuality")}, bar {Find<ProgressPar>("Quality").Value}");
-        Scenes.Touch("Delete");
+        Touch("Delete");
         Host.Frame();
         Say($"DeleteData: Points {Saved("Points")}, Level {Saved("Level")}, ColoredBall2 {Saved("ColoredBall2")}, FirstTime {Saved("FirstTime")}");
-        Scenes.Touch("QuitButton");
+        Touch("QuitButton");
         Host.Frame();
         Say($"Quit: the game asked to end: {Host.QuitAsked}");
         return Host.QuitAsked ? 0 : 1;
@@ -120,13 +109,13 @@ public static class Program
     // The ball enters the level, then hits its targets in their order until the door opens.
     static void Play(Player player, LevelManager level)
     {
-        Scenes.Contact(player, level);
+        Contact(player, level);
         Host.Frame();
         var targets = new[] { level.Target1, level.Target2, level.Target3 }.Select(t => t.GetComponent<Score>()).ToList();
         Say($"level {level.LevelID}: {player.LevelAnswer.text} for {player.LevelPoints.text} points, targets {string.Join(" ", targets.Select(t => t.Text.text))}");
         foreach (Score target in targets.Where(t => level.Door))
         {
-            Scenes.Contact(player, target);
+            Contact(player, target);
             Say($"  hit {target.Value}: level points {player.LevelPoints.text}, player points {player.PlayerPoints.text}, door open {!level.Door}");
         }
     }
@@ -146,28 +135,28 @@ public static class Program
         Host.Frame();
         Input.axes.Clear();
         Say($"arrow key up: velocity {ball.velocity}");
-        Scenes.Touch("Pad", TouchPhase.Stationary);
+        Touch("Pad", TouchPhase.Stationary);
         Say($"Control pad: velocity {ball.velocity}");
         Say($"jump button colour {Find<GUITexture>("JumpButton").color}");
-        Scenes.Touch("JumpButton", TouchPhase.Stationary);
+        Touch("JumpButton", TouchPhase.Stationary);
         Say($"JumpButton: velocity {ball.velocity}, colour {Find<GUITexture>("JumpButton").color}");
         Input.buttonsDown.Add("Jump");
         Host.Frame();
         Say($"jump key while waiting: velocity {ball.velocity}");
-        Scenes.Contact(player, GameObject.Find("SpeedBoost").transform);
+        Contact(player, GameObject.Find("SpeedBoost").transform);
         Say($"SpeedBoost: velocity {ball.velocity}");
-        Scenes.Contact(player, GameObject.Find("AnswerPickup").transform);
+        Contact(player, GameObject.Find("AnswerPickup").transform);
         Say($"AnswerPickup: player points {player.PlayerPoints.text}");
         Rigidbody shot = Host.All<Rigidbody>().First(r => r.gameObject.name == "Projectile(Clone)");
         Say($"ProjectileShooter: shot at {shot.velocity.z:F0} forward, reload {Find<ProjectileShooter>("Shooter").ShootReloadTimer:F1}");
-        Scenes.Touch("PauseButton");
+        Touch("PauseButton");
         Vector3 at = player.transform.position;
         Frames(10);
         Say($"paused: time scale {Time.timeScale}, ball moved {(player.transform.position - at).sqrMagnitude > 0}");
-        Scenes.Touch("ResumeButton");
+        Touch("ResumeButton");
         Say($"resumed: time scale {Time.timeScale}, ball moved {(player.transform.position - at).sqrMagnitude > 0}");
         Say($"ball at {player.transform.position}, camera z {player.PlayerCamera.position.z:F1}");
-        Scenes.Contact(player, GameObject.Find("FallZone").transform);
+        Contact(player, GameObject.Find("FallZone").transform);
         Say($"fall: ball back at {player.transform.position}, velocity {ball.velocity}");
     }
 }

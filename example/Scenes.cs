@@ -35,6 +35,18 @@ public static class Scenes
         return b;
     }
 
+    public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+
+    public static string Text(string name) { return Find<GUIText>(name).text; }
+
+    public static bool Shown(string name) { return GameObject.Find(name); }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            Host.Frame();
+    }
+
     // A touch on the named GUITexture, for one frame.
     public static void Touch(string name, TouchPhase phase = TouchPhase.Began)
     {
@@ -54,6 +66,16 @@ public static class Scenes
     // Scene 0: first launch, game setup, level select, shop, settings, wiping the data and quitting.
     public static void Menu(int mode, int table, int questions)
     {
+        Launch();
+        Setup(mode, table, questions);
+        LevelSelect();
+        Shop();
+        Settings();
+        Exits();
+    }
+
+    static void Launch()
+    {
         Add<EnterManager>("EnterManager").IsFreeVersion = true;
         Add<PointsAdder>("PointsAdder").AddPoints = 100;
         var notice = Obj("FreeNotice");
@@ -70,7 +92,10 @@ public static class Scenes
         title.gameObject.AddComponent<Animation>();
         title.AnimationName = "Intro";
         title.gameObject.AddComponent<FakeButtonClick>().Target = title.transform;
+    }
 
+    static void Setup(int mode, int table, int questions)
+    {
         var type = Add<GameTypeSelect>("Setup");
         type.FunctionNo = 1;
         type.TypeID = mode;
@@ -91,7 +116,10 @@ public static class Scenes
         start.LevelNo = 1;
         start.BeginTime = 0.5f;
         Btn("Start", start, 0);
+    }
 
+    static void LevelSelect()
+    {
         for (int i = 1; i <= 2; i++)
         {
             var level = Add<LevelLock>("Lock" + i);
@@ -100,7 +128,10 @@ public static class Scenes
             level.GUIReplace = new Texture { name = "Open" };
             level.OpjectReplace = Obj("Play" + i).transform;
         }
+    }
 
+    static void Shop()
+    {
         var shop = Obj("Shop");
         shop.SetActive(false);
         var open = Add<SetActive>("OpenShop");
@@ -110,7 +141,10 @@ public static class Scenes
         GUIText name = Label("ItemName");
         Item(shop.transform, "Gold", 3, 1000000, name);
         Item(shop.transform, "Blue", 2, 100, name);
+    }
 
+    static void Settings()
+    {
         var bloom = Add<ChangeSettings>("Bloom");
         bloom.gameObject.AddComponent<GUITexture>();
         bloom.SaveName = "BloomAndLensFlares";
@@ -124,7 +158,10 @@ public static class Scenes
         quality.gameObject.AddComponent<TextureQualitySet>().Value = -1;
         quality.gameObject.AddComponent<TextureQualityProgress>();
         Btn("Lower", quality, 0);
+    }
 
+    static void Exits()
+    {
         var wipe = Add<DeleteData>("DeleteData");
         wipe.gameObject.SetActive(false);
         var delete = Add<SetActive>("ShowDelete");
@@ -226,7 +263,7 @@ public static class Scenes
         return level;
     }
 
-    // The ball with its skins, the HUD, the camera with its image effects, the finish screen and the controls.
+    // The ball with its skins and its HUD, the camera, the finish screen and the controls.
     static Player Ball(bool adventureCamera)
     {
         var player = Add<Player>("Player");
@@ -242,6 +279,15 @@ public static class Scenes
         var bar = Add<ProgressPar>("Progress");
         bar.FullValue = 861;
         player.Progress = bar.gameObject.AddComponent<GUITexture>();
+        player.PlayerCamera = Camera();
+        player.FinishScreen = FinishScreen();
+        Controls(player);
+        return player;
+    }
+
+    // The camera with the image effects that the settings switch.
+    static Transform Camera()
+    {
         var camera = Obj("Camera");
         camera.AddComponent<BloomAndLensFlares>();
         camera.AddComponent<ContrastEnhance>();
@@ -249,14 +295,23 @@ public static class Scenes
         camera.AddComponent<ContSetBloomAndLensFlares>();
         camera.AddComponent<SetContrastEnhance>();
         camera.AddComponent<ContSetContrastEnhance>();
-        player.PlayerCamera = camera.transform;
+        return camera.transform;
+    }
+
+    static Transform FinishScreen()
+    {
         var screen = Add<PointsManager>("FinishScreen");
         screen.PointsGetText = Label("PointsGet");
         screen.PointsLostText = Label("PointsLost");
-        player.FinishScreen = screen.transform;
         var menu = Add<DelayedLevelLoader>("ToMenu");
         menu.LoadNow = true;
         Btn("Menu", menu, 0);
+        return screen.transform;
+    }
+
+    // The jump button, a Control pad, and the pause and resume buttons.
+    static void Controls(Player player)
+    {
         var jump = Add<JumpButton>("JumpButton");
         Spot(jump);
         jump.FullColor = new Color(0, 1, 0, 1);
@@ -272,7 +327,6 @@ public static class Scenes
         resume.NewTimeScale = 1;
         Btn("PauseButton", pause, 1);
         Btn("ResumeButton", pause, 2);
-        return player;
     }
 
     // What the levels hold besides their questions: a speed boost, a bonus pickup, a shooter and a fall zone.

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -20,21 +21,11 @@ public abstract class GameTest
         Player.AllLevels = 0;
     }
 
-    protected static string Text(string name) { return GameObject.Find(name).GetComponent<GUIText>().text; }
-
-    protected static bool Shown(string name) { return GameObject.Find(name); }
-
-    protected static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-            Host.Frame();
-    }
-
     // Scene 1 of the given mode, woken, with the track built.
     protected static Player Scene(int mode)
     {
         MainManager.GameType = mode;
-        Player player = mode == 3 ? Scenes.Adventure() : Scenes.Track();
+        Player player = mode == 3 ? Adventure() : Track();
         Frames(2);
         return player;
     }
@@ -49,9 +40,9 @@ public abstract class GameTest
     // The ball enters the level, hits that many wrong targets, then the right one.
     protected static void Play(Player player, LevelManager level, int wrongHits)
     {
-        Scenes.Contact(player, level);
+        Contact(player, level);
         foreach (Score wrong in Targets(level).Where(t => !t.CorrectAnswer).Take(wrongHits))
-            Scenes.Contact(player, wrong);
-        Scenes.Contact(player, Targets(level).Single(t => t.CorrectAnswer));
+            Contact(player, wrong);
+        Contact(player, Targets(level).Single(t => t.CorrectAnswer));
     }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // One test for each job of ../shared/JOBS.md, driven as the host drives the game.
 public class JobTests : GameTest
@@ -9,7 +10,7 @@ public class JobTests : GameTest
     public void FirstLaunchSetsUpTheSavedDataOnceAndDeleteDataWipesIt()
     {
         PlayerPrefs.SetInt("Points", 5);
-        Scenes.Menu(1, 7, 3);
+        Menu(1, 7, 3);
         Host.Frame();
         Assert.Equal(new[] { 1, 1, 1, 150 }, new[] { "ColoredBall1", "SelectedSkin", "Level", "Points" }.Select(PlayerPrefs.GetInt));
         Assert.Equal("150", Text("Points"));
@@ -19,11 +20,11 @@ public class JobTests : GameTest
         PlayerPrefs.SetInt("Level", 4);
         Application.LoadLevel(0);
         Host.Frame();
-        Scenes.Menu(1, 7, 3);
+        Menu(1, 7, 3);
         Host.Frame();
         Assert.Equal(new[] { 4, 250 }, new[] { "Level", "Points" }.Select(PlayerPrefs.GetInt));
 
-        Scenes.Touch("Delete");
+        Touch("Delete");
         Frames(2);
         Assert.Equal(0, PlayerPrefs.GetInt("Points"));
         Assert.Equal("0", Text("Points"));
@@ -32,34 +33,34 @@ public class JobTests : GameTest
     [Fact]
     public void MenuTapsReachTheirScripts()
     {
-        Scenes.Menu(1, 7, 3);
+        Menu(1, 7, 3);
         Host.Frame();
-        Assert.True(GameObject.Find("Title").GetComponent<Animation>().IsPlaying("Intro"));
-        Scenes.Touch("ShopButton");
+        Assert.True(Find<Animation>("Title").IsPlaying("Intro"));
+        Touch("ShopButton");
         Assert.True(Shown("Shop"));
-        Scenes.Touch("QuitButton");
+        Touch("QuitButton");
         Assert.False(Host.QuitAsked);
         Host.Frame();
         Assert.True(Host.QuitAsked);
 
-        Scenes.Touch("Start");
+        Touch("Start");
         Frames(20);
         Assert.Equal(0, Application.loadedLevel);
         Frames(10);
         Assert.Equal(1, Application.loadedLevel);
 
         Player player = Scene(1);
-        Scenes.Touch("PauseButton");
+        Touch("PauseButton");
         Vector3 at = player.transform.position;
         player.rigidbody.velocity = new Vector3(0, 0, 1);
         Frames(5);
         Assert.Equal(at, player.transform.position);
-        Scenes.Touch("ResumeButton");
+        Touch("ResumeButton");
         Assert.Equal(1, Time.timeScale);
-        Scenes.Touch("Menu");
+        Touch("Menu");
         Assert.Equal(0, Application.loadedLevel);
 
-        var auto = Scenes.Add<DelayedLevelLoader>("Auto");
+        var auto = Add<DelayedLevelLoader>("Auto");
         auto.LoadNow = auto.LoadNowOn = true;
         auto.LevelNo = 2;
         Frames(2);
@@ -69,16 +70,16 @@ public class JobTests : GameTest
     [Fact]
     public void SetupTapsChooseTheGameAndGameTypeShowsItsObjects()
     {
-        Scenes.Menu(2, -2, 30);
+        Menu(2, -2, 30);
         foreach (string button in new[] { "Type", "Table", "Questions" })
-            Scenes.Touch(button);
+            Touch(button);
         GameObject.Find("Setup").SendMessage("Clicked", 3);
         Assert.Equal(new[] { 2, -2, 30 }, new[] { MainManager.GameType, LevelManager.SelectedNumber, MainManager.Levels });
         Assert.Equal(30, Player.OriginalTimer);
 
         Application.LoadLevel(1);
         Host.Frame();
-        Scenes.Track();
+        Track();
         Host.Frame();
         Assert.True(Shown("Timer"));
     }
@@ -101,7 +102,7 @@ public class JobTests : GameTest
     {
         Player player = Scene(1);
         LevelManager level = Levels()[1];
-        Scenes.Contact(player, level);
+        Contact(player, level);
         Host.Frame();
         Assert.Matches("^7X[1-9]$", player.LevelAnswer.text);
         int product = 7 * int.Parse(player.LevelAnswer.text.Substring(2));
@@ -130,18 +131,18 @@ public class JobTests : GameTest
         float z = ball.velocity.z;
         Assert.True(z > 0);
         Input.axes.Clear();
-        Scenes.Touch("Pad", TouchPhase.Stationary);
+        Touch("Pad", TouchPhase.Stationary);
         Assert.True(ball.velocity.z > z);
-        Scenes.Touch("JumpButton", TouchPhase.Stationary);
+        Touch("JumpButton", TouchPhase.Stationary);
         Assert.True(ball.velocity.y > 0);
         float speed = ball.velocity.sqrMagnitude;
-        Scenes.Contact(player, GameObject.Find("SpeedBoost").transform);
+        Contact(player, GameObject.Find("SpeedBoost").transform);
         Assert.True(ball.velocity.sqrMagnitude > speed);
-        Scenes.Contact(player, GameObject.Find("AnswerPickup").transform);
+        Contact(player, GameObject.Find("AnswerPickup").transform);
         Assert.Equal("25", player.PlayerPoints.text);
         Assert.Contains(Host.All<Rigidbody>(), r => r.gameObject.name == "Projectile(Clone)" && r.velocity.z >= 2000);
 
-        Scenes.Contact(player, Levels()[2]);
+        Contact(player, Levels()[2]);
         Frames(200);
         Assert.Equal(36, player.PlayerCamera.position.z, 0);
     }
@@ -153,14 +154,14 @@ public class JobTests : GameTest
         PlayerPrefs.SetInt("Level", 3);
         PlayerPrefs.SetInt("Points", 10);
         Player player = Scene(1);
-        Scenes.Contact(player, Levels()[2]);
+        Contact(player, Levels()[2]);
         int full = int.Parse(player.LevelPoints.text);
         Play(player, Levels()[2], 1);
         Host.Frame();
         Assert.Equal(50, player.Progress.GetComponent<ProgressPar>().Value);
         int got = int.Parse(player.PlayerPoints.text);
 
-        Scenes.Contact(player, Host.All<FinishManager>().Single());
+        Contact(player, Host.All<FinishManager>().Single());
         Assert.Equal("Points Get : " + got, Text("PointsGet"));
         Assert.Equal("Points Lost : " + (full - got), Text("PointsLost"));
         Assert.Equal(10 + got, PlayerPrefs.GetInt("Points"));
@@ -177,17 +178,17 @@ public class JobTests : GameTest
         Player player = Scene(3);
         Assert.Equal(new[] { "3X5", "6X6" }, Levels().Select(l =>
         {
-            Scenes.Contact(player, l);
+            Contact(player, l);
             return player.LevelAnswer.text;
         }));
         player.transform.position = new Vector3(0, 0, 40);
         Frames(200);
         Assert.Equal(28, player.PlayerCamera.position.z, 0);
 
-        Scenes.Contact(player, Host.All<FinishManager>().Single());
+        Contact(player, Host.All<FinishManager>().Single());
         Assert.Equal(2, PlayerPrefs.GetInt("Level"));
-        Scenes.Touch("Menu");
-        Scenes.Menu(3, 7, 3);
+        Touch("Menu");
+        Menu(3, 7, 3);
         Host.Frame();
         Assert.True(Shown("Play2"));
     }
@@ -197,15 +198,15 @@ public class JobTests : GameTest
     {
         PlayerPrefs.SetInt("FirstTime", 3);
         PlayerPrefs.SetInt("Points", 150);
-        Scenes.Menu(1, 7, 3);
+        Menu(1, 7, 3);
         Host.Frame();
-        Scenes.Touch("ShopButton");
+        Touch("ShopButton");
         Host.Frame();
-        Scenes.Touch("BuyGold");
+        Touch("BuyGold");
         Assert.Equal("1000000", Text("GoldPrice"));
-        Scenes.Touch("BuyBlue");
+        Touch("BuyBlue");
         Assert.Equal("Sold Blue Ball 150", Text("BluePrice") + " " + Text("ItemName") + " " + PlayerPrefs.GetInt("Points"));
-        Scenes.Touch("UseBlue");
+        Touch("UseBlue");
         Host.Frame();
         Assert.Equal("Used", Text("BluePrice"));
         Assert.Equal(2, PlayerPrefs.GetInt("SelectedSkin"));
@@ -220,24 +221,24 @@ public class JobTests : GameTest
     public void SettingsSwitchTheImageEffectsAndTheTextureQuality()
     {
         PlayerPrefs.SetInt("TextureQuality", 3);
-        Scenes.Menu(1, 7, 3);
+        Menu(1, 7, 3);
         Frames(2);
-        var quality = GameObject.Find("Quality").GetComponent<ProgressPar>();
+        var quality = Find<ProgressPar>("Quality");
         Assert.Equal(3, QualitySettings.masterTextureLimit);
         Assert.Equal(70, quality.Value);
-        Scenes.Touch("Lower");
+        Touch("Lower");
         Assert.Equal(4, QualitySettings.masterTextureLimit);
         Assert.Equal(4, PlayerPrefs.GetInt("TextureQuality"));
         Assert.Equal(60, quality.Value);
 
-        Assert.Equal("Off", GameObject.Find("Bloom").GetComponent<GUITexture>().texture.name);
-        Scenes.Touch("BloomButton");
+        Assert.Equal("Off", Find<GUITexture>("Bloom").texture.name);
+        Touch("BloomButton");
         Assert.Equal(1, PlayerPrefs.GetInt("BloomAndLensFlares"));
-        Assert.Equal("On", GameObject.Find("Bloom").GetComponent<GUITexture>().texture.name);
+        Assert.Equal("On", Find<GUITexture>("Bloom").texture.name);
 
         Application.LoadLevel(1);
         Host.Frame();
-        Scenes.Track();
+        Track();
         Host.All<ContSetBloomAndLensFlares>().Single().enabled = false;
         Host.Frame();
         Assert.True(Host.All<BloomAndLensFlares>().Single().enabled);

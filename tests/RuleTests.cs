@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // The rules and branches that the jobs rest on.
 public class RuleTests : GameTest
@@ -9,11 +10,11 @@ public class RuleTests : GameTest
     public void PointsFollowTheDifficultyGroupAndTheWrongHits()
     {
         Player player = Scene(3);
-        Transform effect = Host.Prefab(Scenes.Obj("Effect"));
+        Transform effect = Host.Prefab(Obj("Effect"));
         int total = 0;
         foreach (var (primary, secound, wrongHits, points) in new[] { (5, 1, 0, 10), (3, 2, 1, 30), (8, 9, 2, 45) })
         {
-            LevelManager level = Scenes.Level("Hand", effect);
+            LevelManager level = Level("Hand", effect);
             level.AdventureMode = true;
             level.PrimaryNumber = primary;
             level.SecoundNumber = secound;
@@ -52,12 +53,12 @@ public class RuleTests : GameTest
     [Fact]
     public void AClickForAnotherFunctionNoChangesNothing()
     {
-        Scenes.Menu(3, 4, 8);
+        Menu(3, 4, 8);
         Host.Frame();
-        Scenes.Touch("ShopButton");
+        Touch("ShopButton");
         Host.Frame();
         PlayerPrefs.SetInt("Points", 1000);
-        Scenes.Touch("Nothing");
+        Touch("Nothing");
         foreach (string name in new[] { "Loader", "Bloom", "Quality", "ShowDelete", "RunQuit", "Blue" })
             GameObject.Find(name).SendMessage("Clicked", 9);
         Frames(30);
@@ -65,7 +66,7 @@ public class RuleTests : GameTest
         Assert.Equal(new[] { 0, 0, 1000, 0, 1 }, new[] { Application.loadedLevel, QualitySettings.masterTextureLimit,
             PlayerPrefs.GetInt("Points"), PlayerPrefs.GetInt("BloomAndLensFlares"), PlayerPrefs.GetInt("SelectedSkin") });
         Assert.False(Host.QuitAsked);
-        GameObject.Find("OpenShop").GetComponent<SetActive>().Case = false;
+        Find<SetActive>("OpenShop").Case = false;
         GameObject.Find("OpenShop").SendMessage("Clicked", 9);
         Assert.True(Shown("Shop"));
 
@@ -79,7 +80,7 @@ public class RuleTests : GameTest
     {
         Player.OriginalTimer = 2;
         Player player = Scene(2);
-        Scenes.Contact(player, Levels()[1]);
+        Contact(player, Levels()[1]);
         Assert.Equal(4, Levels().Count);
         Play(player, Levels()[2], 0);
         Assert.Equal(new float[] { 0, 24, 48, 72, 96 }, Levels().Select(l => l.transform.position.z));
@@ -102,7 +103,7 @@ public class RuleTests : GameTest
     {
         Player player = Scene(3);
         Rigidbody ball = player.rigidbody;
-        var button = GameObject.Find("JumpButton").GetComponent<JumpButton>();
+        var button = Find<JumpButton>("JumpButton");
         Input.buttonsDown.Add("Jump");
         Host.Frame();
         Assert.Equal(5, ball.velocity.y, 3);
@@ -117,13 +118,13 @@ public class RuleTests : GameTest
         Host.Frame();
         Assert.Equal(10, ball.velocity.y, 3);
 
-        Scenes.Contact(player, Levels()[0]);
-        Scenes.Contact(player, GameObject.Find("FallZone").transform);
+        Contact(player, Levels()[0]);
+        Contact(player, GameObject.Find("FallZone").transform);
         Assert.Equal(new Vector3(0, 0, 24), player.transform.position);
         Assert.Equal(Vector3.zero, ball.velocity);
         GameObject.Find("Checkpoint").transform.position = new Vector3(0, 0, 60);
-        Scenes.Contact(player, GameObject.Find("Checkpoint").transform);
-        Scenes.Contact(player, GameObject.Find("FallZone").transform);
+        Contact(player, GameObject.Find("Checkpoint").transform);
+        Contact(player, GameObject.Find("FallZone").transform);
         Assert.Equal(new Vector3(0, 0, 60), player.transform.position);
     }
 
@@ -131,20 +132,20 @@ public class RuleTests : GameTest
     public void BuyingTakesTheWholeCostOnceAndOnlyABoughtItemCanBeUsed()
     {
         PlayerPrefs.SetInt("FirstTime", 3);
-        Scenes.Menu(1, 7, 3);
+        Menu(1, 7, 3);
         Host.Frame();
-        Scenes.Touch("ShopButton");
+        Touch("ShopButton");
         Host.Frame();
         PlayerPrefs.SetInt("Points", 99);
-        Scenes.Touch("UseBlue");
-        Scenes.Touch("BuyBlue");
+        Touch("UseBlue");
+        Touch("BuyBlue");
         Assert.Equal(new[] { 0, 99, 0 }, new[] { "SelectedSkin", "Points", "ColoredBall2" }.Select(PlayerPrefs.GetInt));
         Assert.Equal("100", Text("BluePrice"));
         PlayerPrefs.SetInt("Points", 100);
-        Scenes.Touch("BuyBlue");
+        Touch("BuyBlue");
         Assert.Equal(new[] { 0, 1 }, new[] { "Points", "ColoredBall2" }.Select(PlayerPrefs.GetInt));
         PlayerPrefs.SetInt("Points", 100);
-        Scenes.Touch("BuyBlue");
+        Touch("BuyBlue");
         Assert.Equal(100, PlayerPrefs.GetInt("Points"));
     }
 }
