@@ -65,7 +65,7 @@ public static class Program
             if (i == 1)
                 Moves(player);
         }
-        var bar = (ProgressPar)player.Progress.GetComponent(typeof(ProgressPar));
+        var bar = player.Progress.GetComponent<ProgressPar>();
         Say($"progress bar: value {bar.Value:F0}, width {player.Progress.pixelInset.width:F0} of {Screen.width}");
         if (mode == 2)
             for (int second = 1; Text("PointsGet") == null && second <= questions + 1; second++)
