@@ -30,6 +30,15 @@ public abstract class GameTest
         return player;
     }
 
+    // The menu, woken, with its shop panel opened.
+    protected static void MenuWithShopOpen(int mode = 1, int table = 7, int questions = 3)
+    {
+        Menu(mode, table, questions);
+        Host.Frame();
+        Touch("ShopButton");
+        Host.Frame();
+    }
+
     protected static List<LevelManager> Levels() { return Host.All<LevelManager>().OrderBy(l => l.LevelID).ToList(); }
 
     protected static Score[] Targets(LevelManager level)

@@ -198,10 +198,7 @@ public class JobTests : GameTest
     {
         PlayerPrefs.SetInt("FirstTime", 3);
         PlayerPrefs.SetInt("Points", 150);
-        Menu(1, 7, 3);
-        Host.Frame();
-        Touch("ShopButton");
-        Host.Frame();
+        MenuWithShopOpen();
         Touch("BuyGold");
         Assert.Equal("1000000", Text("GoldPrice"));
         Touch("BuyBlue");

@@ -53,10 +53,7 @@ public class RuleTests : GameTest
     [Fact]
     public void AClickForAnotherFunctionNoChangesNothing()
     {
-        Menu(3, 4, 8);
-        Host.Frame();
-        Touch("ShopButton");
-        Host.Frame();
+        MenuWithShopOpen(3, 4, 8);
         PlayerPrefs.SetInt("Points", 1000);
         Touch("Nothing");
         foreach (string name in new[] { "Loader", "Bloom", "Quality", "ShowDelete", "RunQuit", "Blue" })
@@ -132,10 +129,7 @@ public class RuleTests : GameTest
     public void BuyingTakesTheWholeCostOnceAndOnlyABoughtItemCanBeUsed()
     {
         PlayerPrefs.SetInt("FirstTime", 3);
-        Menu(1, 7, 3);
-        Host.Frame();
-        Touch("ShopButton");
-        Host.Frame();
+        MenuWithShopOpen();
         PlayerPrefs.SetInt("Points", 99);
         Touch("UseBlue");
         Touch("BuyBlue");
