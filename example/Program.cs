@@ -111,7 +111,7 @@ public static class Program
     {
         Contact(player, level);
         Host.Frame();
-        var targets = new[] { level.Target1, level.Target2, level.Target3 }.Select(t => t.GetComponent<Score>()).ToList();
+        Score[] targets = Targets(level);
         Say($"level {level.LevelID}: {player.LevelAnswer.text} for {player.LevelPoints.text} points, targets {string.Join(" ", targets.Select(t => t.Text.text))}");
         foreach (Score target in targets.Where(t => level.Door))
         {

@@ -1,5 +1,6 @@
 // The host's part for the game's scenes: builds in code the objects that each scene holds, wires their fields as
 // the scene would, and stands in for the player's taps and the ball's contacts. No game rule of its own.
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -50,9 +51,15 @@ public static class Scenes
     // A touch on the named GUITexture, for one frame.
     public static void Touch(string name, TouchPhase phase = TouchPhase.Began)
     {
-        Rect r = GameObject.Find(name).GetComponent<GUITexture>().pixelInset;
+        Rect r = Find<GUITexture>(name).pixelInset;
         Input.touches = new[] { new Touch { phase = phase, position = new Vector2(r.x + 1, r.y + 1) } };
         Host.Frame();
+    }
+
+    // A level's three Score targets, in their order.
+    public static Score[] Targets(LevelManager level)
+    {
+        return new[] { level.Target1, level.Target2, level.Target3 }.Select(t => t.GetComponent<Score>()).ToArray();
     }
 
     // The ball rolls into a trigger: OnTriggerEnter on both sides.

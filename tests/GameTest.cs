@@ -41,11 +41,6 @@ public abstract class GameTest
 
     protected static List<LevelManager> Levels() { return Host.All<LevelManager>().OrderBy(l => l.LevelID).ToList(); }
 
-    protected static Score[] Targets(LevelManager level)
-    {
-        return new[] { level.Target1, level.Target2, level.Target3 }.Select(t => t.GetComponent<Score>()).ToArray();
-    }
-
     // The ball enters the level, hits that many wrong targets, then the right one.
     protected static void Play(Player player, LevelManager level, int wrongHits)
     {
