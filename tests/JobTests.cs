@@ -95,6 +95,12 @@ public class JobTests : GameTest
         Assert.Equal(4, finish.LevelID);
         Assert.Equal("1 3", Text("Mode") + " " + Text("Count"));
         Assert.False(Shown("Timer"));
+
+        // Played again without choosing the count anew: the same track.
+        Application.LoadLevel(1);
+        Host.Frame();
+        Scene(1);
+        Assert.Equal(new[] { 0, 1, 2, 3 }, Levels().Select(l => l.LevelID));
     }
 
     [Fact]

@@ -65,10 +65,11 @@ public class MainManager : MonoBehaviour
     public virtual IEnumerator BuildLevel()
     {
         yield return (object)1;
-        while (Levels > -1)
+        int LevelNo = Levels;
+        while (LevelNo > -1)
         {
             Vector3 LevelPosition = default(Vector3);
-            LevelPosition.z = Levels * 24;
+            LevelPosition.z = LevelNo * 24;
             Transform CurLevel = null;
             object obj = Level.GetValue(UnityEngine.Random.Range(0, ((Array)Level).Length));
             if (!(obj is UnityEngine.Object))
@@ -81,8 +82,8 @@ public class MainManager : MonoBehaviour
                 obj2 = RuntimeServices.Coerce(obj2, typeof(Transform));
             }
             CurLevel = (Transform)obj2;
-            ((LevelManager)((Component)CurLevel).GetComponent(typeof(LevelManager))).LevelID = Levels;
-            Levels--;
+            ((LevelManager)((Component)CurLevel).GetComponent(typeof(LevelManager))).LevelID = LevelNo;
+            LevelNo--;
         }
     }
 
