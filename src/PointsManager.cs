@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -11,8 +10,8 @@ public class PointsManager : MonoBehaviour
     public GUIText PointsLostText;
     public virtual void Clicked()
     {
-        PointsGetText.text = RuntimeServices.op_Addition("Points Get : ", PointsGet);
-        PointsLostText.text = RuntimeServices.op_Addition("Points Lost : ", PointsLost);
+        PointsGetText.text = "Points Get : " + PointsGet;
+        PointsLostText.text = "Points Lost : " + PointsLost;
     }
 
     public virtual void Main() { }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -22,7 +21,7 @@ public class AdventureLevel : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider Hit)
     {
-        if (RuntimeServices.EqualityOperator(((Component)Hit).gameObject.tag, "Player"))
+        if (Hit.gameObject.tag == "Player")
         {
             player.SendMessage("CameraControl", LevelID);
             if (ChickPoint)

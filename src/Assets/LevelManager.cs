@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -68,7 +67,7 @@ public class LevelManager : MonoBehaviour
             SecoundNumber = UnityEngine.Random.Range(1, 10);
         }
         player = GameObject.Find("Player");
-        AnswerText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PrimaryNumber.ToString(), "X"), SecoundNumber.ToString());
+        AnswerText = PrimaryNumber.ToString() + "X" + SecoundNumber.ToString();
         TrueNo = PrimaryNumber * SecoundNumber;
         GradeLv = 3;
         if (PrimaryNumber == 1)
@@ -236,7 +235,7 @@ public class LevelManager : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider Hit)
     {
-        if (RuntimeServices.EqualityOperator(((Component)Hit).gameObject.tag, "Player"))
+        if (Hit.gameObject.tag == "Player")
         {
             player.SendMessage("LvPoints", Points);
             player.SendMessage("LvAnswer", AnswerText);

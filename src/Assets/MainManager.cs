@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -37,21 +36,10 @@ public class MainManager : MonoBehaviour
         {
             Player.AllLevels = Levels;
             CurLevelID = Levels;
-            Vector3 val = default(Vector3);
-            val.z = Levels * 24 + 24;
-            Transform transform = null;
-            object obj = Finish.GetValue(UnityEngine.Random.Range(0, ((Array)Finish).Length));
-            if (!(obj is UnityEngine.Object))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(UnityEngine.Object));
-            }
-            object obj2 = Instantiate((UnityEngine.Object)obj, val, Quaternion.identity);
-            if (!(obj2 is Transform))
-            {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Transform));
-            }
-            transform = (Transform)obj2;
-            ((FinishManager)((Component)transform).GetComponent(typeof(FinishManager))).LevelID = Levels + 1;
+            Vector3 FinishPosition = default(Vector3);
+            FinishPosition.z = Levels * 24 + 24;
+            Transform CurFinish = (Transform)Instantiate(Finish[UnityEngine.Random.Range(0, Finish.Length)], FinishPosition, Quaternion.identity);
+            CurFinish.GetComponent<FinishManager>().LevelID = Levels + 1;
             StartCoroutine(BuildLevel());
         }
         if (GameType == 2)
@@ -64,25 +52,14 @@ public class MainManager : MonoBehaviour
 
     public virtual IEnumerator BuildLevel()
     {
-        yield return (object)1;
+        yield return 1;
         int LevelNo = Levels;
         while (LevelNo > -1)
         {
             Vector3 LevelPosition = default(Vector3);
             LevelPosition.z = LevelNo * 24;
-            Transform CurLevel = null;
-            object obj = Level.GetValue(UnityEngine.Random.Range(0, ((Array)Level).Length));
-            if (!(obj is UnityEngine.Object))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(UnityEngine.Object));
-            }
-            object obj2 = Instantiate((UnityEngine.Object)obj, LevelPosition, Quaternion.identity);
-            if (!(obj2 is Transform))
-            {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Transform));
-            }
-            CurLevel = (Transform)obj2;
-            ((LevelManager)((Component)CurLevel).GetComponent(typeof(LevelManager))).LevelID = LevelNo;
+            Transform CurLevel = (Transform)Instantiate(Level[UnityEngine.Random.Range(0, Level.Length)], LevelPosition, Quaternion.identity);
+            CurLevel.GetComponent<LevelManager>().LevelID = LevelNo;
             LevelNo--;
         }
     }
@@ -91,21 +68,10 @@ public class MainManager : MonoBehaviour
     {
         if (CurLv > CurLevelID - 3)
         {
-            Vector3 val = default(Vector3);
-            val.z = CurLevelID * 24;
-            Transform transform = null;
-            object obj = Level.GetValue(UnityEngine.Random.Range(0, ((Array)Level).Length));
-            if (!(obj is UnityEngine.Object))
-            {
-                obj = RuntimeServices.Coerce(obj, typeof(UnityEngine.Object));
-            }
-            object obj2 = Instantiate((UnityEngine.Object)obj, val, Quaternion.identity);
-            if (!(obj2 is Transform))
-            {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Transform));
-            }
-            transform = (Transform)obj2;
-            ((LevelManager)((Component)transform).GetComponent(typeof(LevelManager))).LevelID = CurLevelID;
+            Vector3 LevelPosition = default(Vector3);
+            LevelPosition.z = CurLevelID * 24;
+            Transform CurLevel = (Transform)Instantiate(Level[UnityEngine.Random.Range(0, Level.Length)], LevelPosition, Quaternion.identity);
+            CurLevel.GetComponent<LevelManager>().LevelID = CurLevelID;
             CurLevelID++;
         }
     }
