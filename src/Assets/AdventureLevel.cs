@@ -26,7 +26,7 @@ public class AdventureLevel : MonoBehaviour
             player.SendMessage("CameraControl", LevelID);
             if (ChickPoint)
             {
-                player.SendMessage("Chick", ((Component)this).gameObject);
+                player.SendMessage("Chick", gameObject);
             }
         }
     }

@@ -14,7 +14,7 @@ public class BallSkin : MonoBehaviour
     {
         if (SkinID != PlayerPrefs.GetInt("SelectedSkin"))
         {
-            ((Component)this).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 }

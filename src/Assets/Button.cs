@@ -19,9 +19,9 @@ public class Button : MonoBehaviour
             Touch touch = Input.touches[0];
             if (touch.phase == TouchPhase.Began)
             {
-                if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touch.position))
+                if (guiTexture.HitTest(touch.position))
                 {
-                    ((Component)Target).SendMessage("Clicked", FunctionNo);
+                    Target.SendMessage("Clicked", FunctionNo);
                 }
             }
         }
@@ -29,6 +29,6 @@ public class Button : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        ((Component)Target).SendMessage("Clicked", FunctionNo);
+        Target.SendMessage("Clicked", FunctionNo);
     }
 }

@@ -23,11 +23,11 @@ public class BuyItem : MonoBehaviour
         if (PlayerPrefs.GetInt(SaveName) == 1)
         {
             OK = true;
-            ((Component)Text).guiText.text = "Sold";
+            Text.guiText.text = "Sold";
         }
         else
         {
-            ((Component)Text).guiText.text = Cost.ToString();
+            Text.guiText.text = Cost.ToString();
         }
     }
 
@@ -42,7 +42,7 @@ public class BuyItem : MonoBehaviour
                     PlayerPrefs.SetInt(SaveName, 1);
                     PlayerPrefs.SetInt("Points", PlayerPrefs.GetInt("Points") - Cost);
                     OK = true;
-                    ((Component)Text).guiText.text = "Sold";
+                    Text.guiText.text = "Sold";
                 }
             }
         }
@@ -53,11 +53,11 @@ public class BuyItem : MonoBehaviour
         if (OK)
         {
             OK = true;
-            ((Component)Text).guiText.text = "Sold";
+            Text.guiText.text = "Sold";
         }
         else
         {
-            ((Component)Text).guiText.text = Cost.ToString();
+            Text.guiText.text = Cost.ToString();
         }
     }
 }

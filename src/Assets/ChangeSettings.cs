@@ -23,11 +23,11 @@ public class ChangeSettings : MonoBehaviour
     {
         if (PlayerPrefs.GetInt(SaveName) == 1)
         {
-            ((Component)this).guiTexture.texture = TrueTexture;
+            guiTexture.texture = TrueTexture;
         }
         if (PlayerPrefs.GetInt(SaveName) == 0)
         {
-            ((Component)this).guiTexture.texture = FalseTexture;
+            guiTexture.texture = FalseTexture;
         }
     }
 
@@ -46,7 +46,7 @@ public class ChangeSettings : MonoBehaviour
             if (PlayerPrefs.GetInt(SaveName) == 0)
             {
                 PlayerPrefs.SetInt(SaveName, 1);
-                ((Component)this).guiTexture.texture = TrueTexture;
+                guiTexture.texture = TrueTexture;
                 CanChange = false;
             }
         }
@@ -55,7 +55,7 @@ public class ChangeSettings : MonoBehaviour
             if (PlayerPrefs.GetInt(SaveName) == 1)
             {
                 PlayerPrefs.SetInt(SaveName, 0);
-                ((Component)this).guiTexture.texture = FalseTexture;
+                guiTexture.texture = FalseTexture;
                 CanChange = false;
             }
         }

@@ -19,9 +19,9 @@ public class Control : MonoBehaviour
             Touch touch = Input.touches[0];
             if (touch.phase == TouchPhase.Stationary)
             {
-                if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touch.position))
+                if (guiTexture.HitTest(touch.position))
                 {
-                    ((Component)Player).rigidbody.AddForce(Force * (float)500 * Time.deltaTime);
+                    Player.rigidbody.AddForce(Force * 500 * Time.deltaTime);
                 }
             }
         }
@@ -29,6 +29,6 @@ public class Control : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        ((Component)Player).rigidbody.AddForce(Force * (float)500 * Time.deltaTime);
+        Player.rigidbody.AddForce(Force * 500 * Time.deltaTime);
     }
 }

@@ -23,7 +23,7 @@ public class DelayedLevelLoader : MonoBehaviour
     {
         if (!LoadNowOn)
         {
-            ((Behaviour)this).enabled = false;
+            enabled = false;
         }
     }
 

@@ -16,14 +16,14 @@ public class DestroyLM : MonoBehaviour
 
     public virtual void Destroy()
     {
-        if ((bool)DestroyEffect)
+        if (DestroyEffect)
         {
-            Instantiate(DestroyEffect, ((Component)this).transform.position, Quaternion.identity);
-            Destroy((UnityEngine.Object)((Component)this).gameObject);
+            Instantiate(DestroyEffect, transform.position, Quaternion.identity);
+            Destroy(gameObject);
         }
         if (PlayAnimation)
         {
-            ((Component)this).animation.Play(AnimationName);
+            animation.Play(AnimationName);
         }
     }
 }

@@ -19,8 +19,8 @@ public class FakeButtonClick : MonoBehaviour
     {
         if (!(ClickTime <= 0))
         {
-            ((Component)Target).SendMessage("Clicked", FunctionNo);
-            ((Behaviour)this).enabled = false;
+            Target.SendMessage("Clicked", FunctionNo);
+            enabled = false;
         }
     }
 }

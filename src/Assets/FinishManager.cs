@@ -18,10 +18,10 @@ public class FinishManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("Level", Level + 1);
         }
-        if (((Component)Hit).gameObject.tag == "Player")
+        if (Hit.gameObject.tag == "Player")
         {
-            ((Component)Hit).gameObject.SendMessage("Finish");
-            ((Component)Hit).gameObject.SendMessage("CameraControl", LevelID);
+            Hit.gameObject.SendMessage("Finish");
+            Hit.gameObject.SendMessage("CameraControl", LevelID);
         }
     }
 }

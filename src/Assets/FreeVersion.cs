@@ -21,11 +21,11 @@ public class FreeVersion : MonoBehaviour
         {
             if (!InFreeVersion)
             {
-                ((Component)this).gameObject.SetActive(false);
+                gameObject.SetActive(false);
             }
             if (InFreeVersion)
             {
-                ((Component)InFreeOpject).gameObject.SetActive(true);
+                InFreeOpject.gameObject.SetActive(true);
             }
         }
     }

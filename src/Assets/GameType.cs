@@ -14,7 +14,7 @@ public class GameType : MonoBehaviour
     {
         if (Type != MainManager.GameType)
         {
-            ((Component)this).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 }

@@ -26,7 +26,7 @@ public class JumpButton : MonoBehaviour
             Touch touch = Input.touches[0];
             if (touch.phase == TouchPhase.Stationary)
             {
-                if (((GUIElement)((Component)this).guiTexture).HitTest((Vector3)touch.position))
+                if (guiTexture.HitTest(touch.position))
                 {
                     if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
                     {
@@ -37,11 +37,11 @@ public class JumpButton : MonoBehaviour
         }
         if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
         {
-            ((Component)this).guiTexture.color = FullColor;
+            guiTexture.color = FullColor;
         }
         else
         {
-            ((Component)this).guiTexture.color = ZerolColor;
+            guiTexture.color = ZerolColor;
         }
     }
 

@@ -16,11 +16,11 @@ public class LevelLock : MonoBehaviour
 
     public virtual void Awake()
     {
-        ((Component)OpjectReplace).gameObject.SetActive(false);
+        OpjectReplace.gameObject.SetActive(false);
         if (LevelID < PlayerPrefs.GetInt("Level") || LevelID == PlayerPrefs.GetInt("Level"))
         {
-            ((Component)this).guiTexture.texture = GUIReplace;
-            ((Component)OpjectReplace).gameObject.SetActive(true);
+            guiTexture.texture = GUIReplace;
+            OpjectReplace.gameObject.SetActive(true);
         }
     }
 }

@@ -158,32 +158,32 @@ public class LevelManager : MonoBehaviour
         {
             num = PrimaryNumber * UnityEngine.Random.Range(1, 10);
         }
-        ((Component)Target1).GetComponent<Score>().Value = num;
+        Target1.GetComponent<Score>().Value = num;
         while (num2 == TrueNo || num2 == num)
         {
             num2 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
         }
-        ((Component)Target2).GetComponent<Score>().Value = num2;
+        Target2.GetComponent<Score>().Value = num2;
         while (num3 == TrueNo || num3 == num || num3 == num2)
         {
             num3 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
         }
-        ((Component)Target3).GetComponent<Score>().Value = num3;
+        Target3.GetComponent<Score>().Value = num3;
         SelectedTarget = UnityEngine.Random.Range(1, 4);
         if (SelectedTarget == 1)
         {
-            ((Component)Target1).GetComponent<Score>().Value = TrueNo;
-            ((Component)Target1).GetComponent<Score>().CorrectAnswer = true;
+            Target1.GetComponent<Score>().Value = TrueNo;
+            Target1.GetComponent<Score>().CorrectAnswer = true;
         }
         if (SelectedTarget == 2)
         {
-            ((Component)Target2).GetComponent<Score>().Value = TrueNo;
-            ((Component)Target2).GetComponent<Score>().CorrectAnswer = true;
+            Target2.GetComponent<Score>().Value = TrueNo;
+            Target2.GetComponent<Score>().CorrectAnswer = true;
         }
         if (SelectedTarget == 3)
         {
-            ((Component)Target3).GetComponent<Score>().Value = TrueNo;
-            ((Component)Target3).GetComponent<Score>().CorrectAnswer = true;
+            Target3.GetComponent<Score>().Value = TrueNo;
+            Target3.GetComponent<Score>().CorrectAnswer = true;
         }
         GradeChick();
     }
@@ -196,11 +196,11 @@ public class LevelManager : MonoBehaviour
         }
         if (GradeLv == 2)
         {
-            Points = (int)((float)TotalPoints * 0.75);
+            Points = (int)(TotalPoints * 0.75);
         }
         if (GradeLv == 1)
         {
-            Points = (int)((float)TotalPoints * 0.5);
+            Points = (int)(TotalPoints * 0.5);
         }
         player.SendMessage("LvPoints", Points);
     }
@@ -209,22 +209,22 @@ public class LevelManager : MonoBehaviour
     {
         if (No == 1)
         {
-            if ((bool)Target1)
+            if (Target1)
             {
-                ((Component)Target1).SendMessage("DestroyMe");
+                Target1.SendMessage("DestroyMe");
             }
-            if ((bool)Target2)
+            if (Target2)
             {
-                ((Component)Target2).SendMessage("DestroyMe");
+                Target2.SendMessage("DestroyMe");
             }
-            if ((bool)Target3)
+            if (Target3)
             {
-                ((Component)Target3).SendMessage("DestroyMe");
+                Target3.SendMessage("DestroyMe");
             }
-            ((Component)Door).SendMessage("Destroy");
+            Door.SendMessage("Destroy");
             player.SendMessage("Answer", Points);
             player.SendMessage("LostPoint", TotalPoints - Points);
-            ((Behaviour)this).enabled = false;
+            enabled = false;
         }
         if (No == 2)
         {
@@ -240,7 +240,7 @@ public class LevelManager : MonoBehaviour
             player.SendMessage("LvPoints", Points);
             player.SendMessage("LvAnswer", AnswerText);
             player.SendMessage("CameraControl", LevelID);
-            player.SendMessage("Chick", ((Component)this).gameObject);
+            player.SendMessage("Chick", gameObject);
         }
     }
 }

@@ -19,7 +19,7 @@ public class LoadNumber : MonoBehaviour
     public virtual void Update()
     {
         No = PlayerPrefs.GetInt(SaveName);
-        ((Component)Text).guiText.text = No.ToString();
+        Text.guiText.text = No.ToString();
     }
 
     public virtual void Awake()
@@ -27,8 +27,8 @@ public class LoadNumber : MonoBehaviour
         No = PlayerPrefs.GetInt(SaveName);
         if (!UpdateNumber)
         {
-            ((Behaviour)this).enabled = false;
+            enabled = false;
         }
-        ((Component)Text).guiText.text = No.ToString();
+        Text.guiText.text = No.ToString();
     }
 }

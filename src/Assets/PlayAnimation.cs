@@ -16,7 +16,7 @@ public class PlayAnimation : MonoBehaviour
     {
         if (FuncNo == FunctionNo)
         {
-            ((Component)this).animation.Play(AnimationName);
+            animation.Play(AnimationName);
         }
     }
 }

@@ -22,7 +22,7 @@ public class ProjectileShooter : MonoBehaviour
     {
         MinShootPower = 100000;
         MaxShootPower = 170000;
-        MinShootTime = (float)0.5;
+        MinShootTime = 0.5f;
         MaxShootTime = 2;
         ShootReloadTime = 10;
     }
@@ -33,7 +33,7 @@ public class ProjectileShooter : MonoBehaviour
         {
             ShootReloadTimer -= UnityEngine.Random.Range(MinShootTime, MaxShootTime) * Time.deltaTime;
         }
-        if (!(ShootReloadTimer >= (float)1.0E-05))
+        if (!(ShootReloadTimer >= 1E-05f))
         {
             Shoot();
         }
@@ -41,10 +41,10 @@ public class ProjectileShooter : MonoBehaviour
 
     public virtual void Shoot()
     {
-        Transform transform = (Transform)(object)Instantiate(ShootPrefab, ((Component)this).transform.position, ((Component)this).transform.rotation);
-        if ((bool)((Component)transform).rigidbody)
+        Transform Projectile = (Transform)Instantiate(ShootPrefab, transform.position, transform.rotation);
+        if (Projectile.rigidbody)
         {
-            ((Component)transform).rigidbody.AddForce(((Component)this).transform.forward * UnityEngine.Random.Range(MinShootPower, MaxShootPower));
+            Projectile.rigidbody.AddForce(transform.forward * UnityEngine.Random.Range(MinShootPower, MaxShootPower));
         }
         ShootReloadTimer = ShootReloadTime;
     }

@@ -18,7 +18,7 @@ public class Quit : MonoBehaviour
         {
             Application.Quit();
         }
-        ((Behaviour)this).enabled = true;
+        enabled = true;
     }
 
     public virtual void Update()

@@ -18,7 +18,7 @@ public class RunFunction : MonoBehaviour
     {
         if (FuncNo == FunctionNo)
         {
-            ((Component)Target).SendMessage(FunctionName);
+            Target.SendMessage(FunctionName);
         }
     }
 }

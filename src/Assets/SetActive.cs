@@ -18,7 +18,7 @@ public class SetActive : MonoBehaviour
     {
         if (FuncNo == FunctionNo)
         {
-            ((Component)Target).gameObject.SetActive(Case);
+            Target.gameObject.SetActive(Case);
         }
     }
 }
