@@ -7,7 +7,7 @@ public class ContSetBloomAndLensFlares : MonoBehaviour
     public ContSetBloomAndLensFlares() { }
     public virtual void Update()
     {
-        BloomAndLensFlares bloomAndLensFlares = (BloomAndLensFlares)gameObject.GetComponent(typeof(BloomAndLensFlares));
+        BloomAndLensFlares bloomAndLensFlares = gameObject.GetComponent<BloomAndLensFlares>();
         if (PlayerPrefs.GetInt("BloomAndLensFlares") == 0)
             bloomAndLensFlares.enabled = false;
         if (PlayerPrefs.GetInt("BloomAndLensFlares") == 1)

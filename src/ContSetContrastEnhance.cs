@@ -7,7 +7,7 @@ public class ContSetContrastEnhance : MonoBehaviour
     public ContSetContrastEnhance() { }
     public virtual void Update()
     {
-        ContrastEnhance contrastEnhance = (ContrastEnhance)gameObject.GetComponent(typeof(ContrastEnhance));
+        ContrastEnhance contrastEnhance = gameObject.GetComponent<ContrastEnhance>();
         if (PlayerPrefs.GetInt("ContrastEnhance") == 0)
             contrastEnhance.enabled = false;
         if (PlayerPrefs.GetInt("ContrastEnhance") == 1)

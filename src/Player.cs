@@ -67,7 +67,7 @@ public class Player : MonoBehaviour
         }
         float z = Mathf.Lerp(vector.z, NewPosition.z, 2 * Time.deltaTime);
         Vector3 position = PlayerCamera.position;
-        PlayerCamera.position = position = new Vector3(position.x, position.y, z);
+        PlayerCamera.position = new Vector3(position.x, position.y, z);
         if (Input.GetButtonDown("Jump") && !(JumpTimer >= 0))
             Jump();
         if (!(JumpTimer <= -0.01f))
@@ -95,10 +95,10 @@ public class Player : MonoBehaviour
     public virtual void Finish()
     {
         if (MainManager.GameType == 1 || MainManager.GameType == 3)
-            ((ProgressPar)Progress.GetComponent(typeof(ProgressPar))).Value = 100;
+            Progress.GetComponent<ProgressPar>().Value = 100;
         PlayerPrefs.SetInt("Points", (int)(PlayerPrefs.GetInt("Points") + TotalPoints));
-        ((PointsManager)FinishScreen.GetComponent(typeof(PointsManager))).PointsGet = (int)TotalPoints;
-        ((PointsManager)FinishScreen.GetComponent(typeof(PointsManager))).PointsLost = (int)LostPoints;
+        FinishScreen.GetComponent<PointsManager>().PointsGet = (int)TotalPoints;
+        FinishScreen.GetComponent<PointsManager>().PointsLost = (int)LostPoints;
         FinishScreen.SendMessage("Clicked", 0);
         Finished = true;
     }
@@ -108,7 +108,7 @@ public class Player : MonoBehaviour
         if (!(Timer <= 0))
         {
             Timer -= 1 * Time.deltaTime;
-            ((ProgressPar)Progress.GetComponent(typeof(ProgressPar))).Value = Timer / OriginalTimer * 100;
+            Progress.GetComponent<ProgressPar>().Value = Timer / OriginalTimer * 100;
         }
         else
             Finish();
@@ -116,9 +116,8 @@ public class Player : MonoBehaviour
 
     public virtual void LevelCalculate()
     {
-        int num = (int)(AllLevels + 1);
-        float num2 = CurLevel / num * 100;
-        ((ProgressPar)Progress.GetComponent(typeof(ProgressPar))).Value = num2;
+        int LevelCount = (int)(AllLevels + 1);
+        Progress.GetComponent<ProgressPar>().Value = CurLevel / LevelCount * 100;
     }
 
     public virtual void Chick(GameObject CP) { ChickPoint = CP.transform.position; }

@@ -10,8 +10,7 @@ public class ProgressPar : MonoBehaviour
     public ProgressPar() { Value = 100; }
     public virtual void Awake()
     {
-        float num = FullValue / 861;
-        FullValue = num * Screen.width;
+        FullValue = FullValue / 861 * Screen.width;
         OScale = FullValue / 100;
     }
 

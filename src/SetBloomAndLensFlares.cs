@@ -7,7 +7,7 @@ public class SetBloomAndLensFlares : MonoBehaviour
     public SetBloomAndLensFlares() { }
     public virtual void Awake()
     {
-        BloomAndLensFlares bloomAndLensFlares = (BloomAndLensFlares)gameObject.GetComponent(typeof(BloomAndLensFlares));
+        BloomAndLensFlares bloomAndLensFlares = gameObject.GetComponent<BloomAndLensFlares>();
         if (PlayerPrefs.GetInt("BloomAndLensFlares") == 0)
             bloomAndLensFlares.enabled = false;
         if (PlayerPrefs.GetInt("BloomAndLensFlares") == 1)

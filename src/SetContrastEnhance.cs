@@ -7,7 +7,7 @@ public class SetContrastEnhance : MonoBehaviour
     public SetContrastEnhance() { }
     public virtual void Awake()
     {
-        ContrastEnhance contrastEnhance = (ContrastEnhance)gameObject.GetComponent(typeof(ContrastEnhance));
+        ContrastEnhance contrastEnhance = gameObject.GetComponent<ContrastEnhance>();
         if (PlayerPrefs.GetInt("ContrastEnhance") == 0)
             contrastEnhance.enabled = false;
         if (PlayerPrefs.GetInt("ContrastEnhance") == 1)

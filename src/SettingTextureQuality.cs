@@ -8,9 +8,8 @@ public class SettingTextureQuality : MonoBehaviour
     public virtual void Awake()
     {
         QualitySettings.masterTextureLimit = PlayerPrefs.GetInt("TextureQuality");
-        bool flag = (ProgressPar)GetComponent(typeof(ProgressPar));
-        if (flag)
-            ((ProgressPar)GetComponent(typeof(ProgressPar))).Value = 100 - QualitySettings.masterTextureLimit * 10;
+        if (GetComponent<ProgressPar>())
+            GetComponent<ProgressPar>().Value = 100 - QualitySettings.masterTextureLimit * 10;
     }
 
     public virtual void Main() { }

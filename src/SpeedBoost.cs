@@ -16,8 +16,7 @@ public class SpeedBoost : MonoBehaviour
     {
         if (Hit.gameObject.tag == OpjectTag)
         {
-            bool flag = CorrectEffect;
-            if (flag)
+            if (CorrectEffect)
                 Instantiate(CorrectEffect, transform.position, Quaternion.identity);
             Hit.gameObject.rigidbody.AddForce(Hit.gameObject.rigidbody.velocity.normalized * SpeedUpValue);
         }

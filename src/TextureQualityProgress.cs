@@ -8,7 +8,7 @@ public class TextureQualityProgress : MonoBehaviour
     public virtual void Clicked(int FuncNo)
     {
         if (FuncNo == FunctionNo)
-            ((ProgressPar)GetComponent(typeof(ProgressPar))).Value = 100 - QualitySettings.masterTextureLimit * 10;
+            GetComponent<ProgressPar>().Value = 100 - QualitySettings.masterTextureLimit * 10;
     }
 
     public virtual void Main() { }

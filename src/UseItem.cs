@@ -10,17 +10,17 @@ public class UseItem : MonoBehaviour
     public UseItem() { }
     public virtual void Clicked(int FuncNo)
     {
-        if (FuncNo == FunctionNo && ((BuyItem)GetComponent(typeof(BuyItem))).OK)
+        if (FuncNo == FunctionNo && GetComponent<BuyItem>().OK)
         {
             PlayerPrefs.SetInt("SelectedSkin", ItemID);
-            ((BuyItem)GetComponent(typeof(BuyItem))).Text.guiText.text = "Used";
+            GetComponent<BuyItem>().Text.guiText.text = "Used";
         }
     }
 
     public virtual void Update()
     {
         if (PlayerPrefs.GetInt("SelectedSkin") == ItemID)
-            ((BuyItem)GetComponent(typeof(BuyItem))).Text.guiText.text = "Used";
+            GetComponent<BuyItem>().Text.guiText.text = "Used";
     }
 
     public virtual void Main() { }

@@ -28,14 +28,14 @@ public class JumpButton : MonoBehaviour
             {
                 if (guiTexture.HitTest(touch.position))
                 {
-                    if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
+                    if (!(player.GetComponent<Player>().JumpTimer >= 0))
                     {
                         player.SendMessage("Jump");
                     }
                 }
             }
         }
-        if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
+        if (!(player.GetComponent<Player>().JumpTimer >= 0))
         {
             guiTexture.color = FullColor;
         }
@@ -47,7 +47,7 @@ public class JumpButton : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        if (!(((Player)player.GetComponent(typeof(Player))).JumpTimer >= 0))
+        if (!(player.GetComponent<Player>().JumpTimer >= 0))
         {
             player.SendMessage("Jump");
         }

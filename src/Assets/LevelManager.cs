@@ -151,24 +151,24 @@ public class LevelManager : MonoBehaviour
             SecoundMulti = 3;
         }
         TotalPoints = PrimaryMulti * SecoundMulti;
-        int num = TrueNo;
-        int num2 = TrueNo;
-        int num3 = TrueNo;
-        while (num == TrueNo)
+        int WrongNo1 = TrueNo;
+        int WrongNo2 = TrueNo;
+        int WrongNo3 = TrueNo;
+        while (WrongNo1 == TrueNo)
         {
-            num = PrimaryNumber * UnityEngine.Random.Range(1, 10);
+            WrongNo1 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
         }
-        Target1.GetComponent<Score>().Value = num;
-        while (num2 == TrueNo || num2 == num)
+        Target1.GetComponent<Score>().Value = WrongNo1;
+        while (WrongNo2 == TrueNo || WrongNo2 == WrongNo1)
         {
-            num2 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
+            WrongNo2 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
         }
-        Target2.GetComponent<Score>().Value = num2;
-        while (num3 == TrueNo || num3 == num || num3 == num2)
+        Target2.GetComponent<Score>().Value = WrongNo2;
+        while (WrongNo3 == TrueNo || WrongNo3 == WrongNo1 || WrongNo3 == WrongNo2)
         {
-            num3 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
+            WrongNo3 = PrimaryNumber * UnityEngine.Random.Range(1, 10);
         }
-        Target3.GetComponent<Score>().Value = num3;
+        Target3.GetComponent<Score>().Value = WrongNo3;
         SelectedTarget = UnityEngine.Random.Range(1, 4);
         if (SelectedTarget == 1)
         {
