@@ -137,8 +137,6 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
 
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-// The rules and branches that the jobs rest on.
+// The rules and branches that the game rests on.
 public class RuleTests : GameTest
 {
     [Fact]

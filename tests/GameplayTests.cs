@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-// One test for each job of ../shared/JOBS.md, driven as the host drives the game.
-public class JobTests : GameTest
+// One test for each thing the game does, driven as the host drives it.
+public class GameplayTests : GameTest
 {
     [Fact]
     public void FirstLaunchSetsUpTheSavedDataOnceAndDeleteDataWipesIt()
